@@ -1,0 +1,26 @@
+using System;
+
+[System.Serializable]
+public enum ConstraintAxis {
+    X,
+    Y,
+    Z,
+}
+
+[System.Serializable]
+public enum ControlState {
+    WaitingForFirstTouch,
+    WaitingForSecondTouch,
+    MovingCharacter,
+    WaitingForMovement,
+    ZoomingCamera,
+    RotatingCamera,
+    WaitingForNoFingers,
+}
+
+[System.Serializable]
+public enum FeatureType {
+    Mountains,
+    Hills,
+    Plateaus,
+}
