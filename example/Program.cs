@@ -1,5 +1,4 @@
 // Plays one round on the stand-in host: level select, Level1, the results screen.
-using System.Linq;
 using UnityEngine;
 
 Scenes.Register();

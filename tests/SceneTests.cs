@@ -8,11 +8,11 @@ using Xunit;
 
 public class SceneTests
 {
-	public static GameObject Go(string name) => GameObject.Find(name);
+	static GameObject Go(string name) => GameObject.Find(name);
 
-	public static T Get<T>(string name) where T : Component => (T)Go(name).GetComponent(typeof(T));
+	static T Get<T>(string name) where T : Component => (T)Go(name).GetComponent(typeof(T));
 
-	public static string Text(string name) => Get<UILabel>(name).text;
+	static string Text(string name) => Get<UILabel>(name).text;
 
 	/// <summary>A fresh run with the given prefs, in the scene loaded and started.</summary>
 	static void Load(string scene, params (string key, int value)[] prefs)
