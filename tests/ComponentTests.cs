@@ -111,7 +111,7 @@ public class ComponentTests
 		Host.Frames(45);
 		Near(new Vector3(1f, 0f, 0f), platform.transform.forward);
 		Transform rider = new GameObject("rider").transform;
-		rider.gameObject.tag = "player";
+		rider.gameObject.tag = "Player";
 		Transform crate = new GameObject("crate").transform;
 		platform.gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = rider.gameObject });
 		platform.gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = crate.gameObject });

@@ -30,6 +30,10 @@ public class CampaignManager : MonoBehaviour
 		// Suspends the coroutine until the download finishes.
 		yield return www;
 		Debug.Log(RuntimeServices.op_Addition("size : ", www.progress));
+		if (www.error != null)
+		{
+			yield break;
+		}
 		www.LoadImageIntoTexture(tex);
 		// OnGUI draws nothing until the texture has been filled.
 		isLoaded = true;

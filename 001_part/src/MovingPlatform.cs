@@ -28,7 +28,7 @@ public class MovingPlatform : MonoBehaviour
 
 	public virtual void OnCollisionEnter(Collision collision)
 	{
-		if (collision.gameObject.tag == "player")
+		if (collision.gameObject.tag == "Player")
 		{
 			// A parented object turns with the platform while it stays a child.
 			collision.gameObject.transform.parent = gameObject.transform;

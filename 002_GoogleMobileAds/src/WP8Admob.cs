@@ -31,6 +31,12 @@ public class WP8Admob : MonoBehaviour {
 		WinPhoneAdMob.interstitialFailedToReceiveAdEvent -= addError;
 	}
 	
+	void OnDestroy ()
+	{
+		WinPhoneAdMob.interstitialReceivedAdEvent -= addLoaded;
+		WinPhoneAdMob.interstitialFailedToReceiveAdEvent -= addError;
+	}
+	
 	private void Log (string msg) {
 		__log = msg + "\n" + __log;
 	}
