@@ -46,11 +46,11 @@ public class CampaignManager : MonoBehaviour
 	public virtual Rect ResizeGUI(Rect _rect)
 	{
 		float num = _rect.width / 800f;
-		float num2 = num * (float)Screen.width;
+		float num2 = num * Screen.width;
 		float num3 = _rect.height / 600f;
-		float num4 = num3 * (float)Screen.height;
-		float x = _rect.x / 800f * (float)Screen.width;
-		float y = _rect.y / 600f * (float)Screen.height;
+		float num4 = num3 * Screen.height;
+		float x = _rect.x / 800f * Screen.width;
+		float y = _rect.y / 600f * Screen.height;
 		return new Rect(x, y, num2, num4);
 	}
 

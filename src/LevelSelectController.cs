@@ -19,8 +19,8 @@ public class LevelSelectController : MonoBehaviour {
         // show.
         StartCoroutine_Auto(  this.goGame());
         yield return null;
-        NGUITools.SetActive(  this.loading, ((bool)(true)));
-        NGUITools.SetActive(  this.scrollView, ((bool)(false)));
+        NGUITools.SetActive(  this.loading, true);
+        NGUITools.SetActive(  this.scrollView, false);
     }
     
     /// <summary>
@@ -28,17 +28,17 @@ public class LevelSelectController : MonoBehaviour {
     /// objects; loading is hidden only afterward.
     /// </summary>
     public virtual void  Start () {
-        this.bulletCount = ((UILabel)(UILabel)this.bulletField.GetComponentsInChildren(typeof(UILabel))[((int)(0))] as UILabel);
+        this.bulletCount = (UILabel)this.bulletField.GetComponentsInChildren(typeof(UILabel))[0];
         this.updateBulletCount();
         this.loading = GameObject.Find("loading");
         this.scrollView = GameObject.Find("Grid");
-        NGUITools.SetActive(  this.loading, ((bool)(false)));
+        NGUITools.SetActive(  this.loading, false);
     }
     
     public virtual void  updateBulletCount () {
-        var count = ((int)(PlayerPrefs.GetInt("bullets", ((int)(0)))));
+        var count = PlayerPrefs.GetInt("bullets", 0);
         // Shows the saved "bullets" total, not this run's pickups.
-        this.bulletCount.text = ((string)(count.ToString()));
+        this.bulletCount.text = count.ToString();
     }
     
     private IEnumerator goGame ( ) {

@@ -5,9 +5,9 @@ using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class QuitManager : MonoBehaviour {
-    private bool isExitMode = ((bool)(false));
+    private bool isExitMode = false;
     
-    private bool lastExitMode = ((bool)(false));
+    private bool lastExitMode = false;
     
     private GameObject popup;
     
@@ -18,16 +18,16 @@ public class QuitManager : MonoBehaviour {
         UIButtonMessage buttonMessage = null;
         // Wires the Yes and No buttons to this component by message name, so the method names must
         // stay unchanged.
-        obj = ((Transform)this.transform.FindChild("quitContainer/btnYes")).gameObject;
-        buttonMessage = ((UIButtonMessage)(UIButtonMessage)obj.GetComponent(typeof(UIButtonMessage)));
+        obj = this.transform.FindChild("quitContainer/btnYes").gameObject;
+        buttonMessage = (UIButtonMessage)obj.GetComponent(typeof(UIButtonMessage));
         buttonMessage.target = this.gameObject;
         buttonMessage.functionName = "onClickYes";
-        obj = ((Transform)this.transform.FindChild("quitContainer/btnNo")).gameObject;
-        buttonMessage = ((UIButtonMessage)(UIButtonMessage)obj.GetComponent(typeof(UIButtonMessage)));
+        obj = this.transform.FindChild("quitContainer/btnNo").gameObject;
+        buttonMessage = (UIButtonMessage)obj.GetComponent(typeof(UIButtonMessage));
         buttonMessage.target = this.gameObject;
         buttonMessage.functionName = "onClickNo";
         this.popup = this.gameObject;
-        this.popupPanel = ((UIPanel)(UIPanel)this.popup.GetComponent(typeof(UIPanel)));
+        this.popupPanel = (UIPanel)this.popup.GetComponent(typeof(UIPanel));
         // The popup is hidden by alpha, not deactivation, so this component keeps receiving
         // Update.
         this.popupPanel.alpha = 0;
@@ -40,7 +40,7 @@ public class QuitManager : MonoBehaviour {
     }
     
     public virtual void  onClickNo () {
-        this.isExitMode = ((bool)(false));
+        this.isExitMode = false;
     }
     
     public virtual void  onClickGoMarket () {
@@ -48,7 +48,7 @@ public class QuitManager : MonoBehaviour {
     }
     
     public virtual void  Update () {
-        if ((Input.GetKeyDown(((KeyCode)(KeyCode.Escape))))) {
+        if (Input.GetKeyDown(KeyCode.Escape)) {
             this.isExitMode = !this.isExitMode;
         }
         // Acts only on changes of mode, so timeScale and alpha are set once per open or close.
@@ -59,16 +59,16 @@ public class QuitManager : MonoBehaviour {
             Time.timeScale = 1;
             this.popupPanel.alpha = 0;
         }
-        this.lastExitMode = ((bool)(this.isExitMode));
+        this.lastExitMode = this.isExitMode;
     }
     
     public virtual void  OnApplicationPause ( bool pauseStatus ) {
         if (pauseStatus) {
             // Pausing the app opens the popup, and resuming closes it even if the player had
             // opened it.
-            this.isExitMode = ((bool)(true));
+            this.isExitMode = true;
         } else {
-            this.isExitMode = ((bool)(false));
+            this.isExitMode = false;
         }
     }
     

@@ -7,7 +7,7 @@ public class carcontrol : MonoBehaviour {
     /// <summary>
     /// Stored unsigned; setBulletCount casts a negative count to a large uint.
     /// </summary>
-    private uint _bulletCount = ((uint)(0u));
+    private uint _bulletCount = 0u;
     
     public GameObject labelObject;
     
@@ -27,13 +27,13 @@ public class carcontrol : MonoBehaviour {
     
     private Vector3 initPosition;
     
-    public float aiGasAmount = ((float)(0f));
+    public float aiGasAmount = 0f;
     
-    public float aiSteerAmount = ((float)(0f));
+    public float aiSteerAmount = 0f;
     
-    public bool aiBrakeAmount = ((bool)(false));
+    public bool aiBrakeAmount = false;
     
-    private bool accelerating = ((bool)(false));
+    private bool accelerating = false;
     
     private int _finalTime;
     
@@ -77,52 +77,50 @@ public class carcontrol : MonoBehaviour {
         Debug.Log(  "START ACCELERATE !!!!!!!!!!!!!!!!!!!!!!");
         // Accelerating sets gas to -1 and braking sets it to +1; the sign convention belongs to
         // carautomatic_205.
-        aiGasAmount = ((int)(-1));
+        aiGasAmount = -1;
     }
     
     public virtual void  stopAccelerate () {
-        aiGasAmount = ((int)(0));
+        aiGasAmount = 0;
     }
     
     public virtual void  startBrake () {
-        aiGasAmount = ((int)(1));
+        aiGasAmount = 1;
     }
     
     public virtual void  stopBrake () {
-        aiGasAmount = ((int)(0));
+        aiGasAmount = 0;
     }
     
     public virtual void  startLeft () {
         Debug.Log(  "left");
         // Steering starts at 0.1 in magnitude and FixedUpdate grows it toward full lock.
-        aiSteerAmount = ((float)(-0.1f));
+        aiSteerAmount = -0.1f;
     }
     
     public virtual void  stopLeft () {
-        aiSteerAmount = ((int)(0));
+        aiSteerAmount = 0;
     }
     
     public virtual void  startRight () {
-        aiSteerAmount = ((float)(0.1f));
+        aiSteerAmount = 0.1f;
     }
     
     public virtual void  stopRight () {
-        aiSteerAmount = ((int)(0));
+        aiSteerAmount = 0;
     }
     
     public virtual void  Awake () {
         this._collectedBullets = new System.Collections.ArrayList();
-        var startPosition = new Vector3();
-        this.initPosition = startPosition;
         this.initPosition.x = this.transform.position.x;
         this.initPosition.y = this.transform.position.y;
         this.initPosition.z = this.transform.position.z;
         this.carautomatic = ((carautomatic_205)this.gameObject.GetComponent(typeof(carautomatic_205)));
         // Deadline is 120 seconds after Awake, truncated to whole seconds.
         this._finalTime = ((int)(Time.time + 120f));
-        this._timeLabel = ((UILabel)(UILabel)timeLabel.GetComponent(typeof(UILabel)) as UILabel);
+        this._timeLabel = (UILabel)timeLabel.GetComponent(typeof(UILabel));
         // Called with zero, so no pickup sound plays at level start.
-        this.setBulletCount(((int)(0)));
+        this.setBulletCount(0);
     }
     
     public virtual void  FixedUpdate () {
@@ -133,8 +131,8 @@ public class carcontrol : MonoBehaviour {
         this.carautomatic.aiSteerAmount = aiSteerAmount;
         // Grows steering by 10% per physics step while its magnitude is below 1, e.g. 0.1 reaches
         // about 1.05 after 25 steps and then stops growing.
-        if ((!(aiSteerAmount <= ((int)(-1)))) && (!(aiSteerAmount >= ((int)(1))))) {
-            aiSteerAmount = ((float)(aiSteerAmount * 1.1f));
+        if (!(aiSteerAmount <= -1) && !(aiSteerAmount >= 1)) {
+            aiSteerAmount = aiSteerAmount * 1.1f;
         }
     }
     
@@ -143,13 +141,13 @@ public class carcontrol : MonoBehaviour {
         var bulletCountString = this._bulletCount.ToString();
         // Pads to three digits: 7 shows as "x007", 42 as "x042", 100 and above unpadded.
         if ((int)(this._bulletCount) < 10) {
-            bulletCountString = ((string)(RuntimeServices.op_Addition("00", bulletCountString)));
+            bulletCountString = RuntimeServices.op_Addition("00", bulletCountString);
         } else if ((int)(this._bulletCount) < 100) {
-            bulletCountString = ((string)(RuntimeServices.op_Addition("0", bulletCountString)));
-        };
-        var label = ((UILabel)(UILabel)this.labelObject.GetComponent(typeof(UILabel)) as UILabel);
-        label.text = ((string)(RuntimeServices.op_Addition("x", bulletCountString)));
-        if ((int)(count) > 0) {
+            bulletCountString = RuntimeServices.op_Addition("0", bulletCountString);
+        }
+        var label = (UILabel)this.labelObject.GetComponent(typeof(UILabel));
+        label.text = RuntimeServices.op_Addition("x", bulletCountString);
+        if (count > 0) {
             ((AudioSource)this.labelObject.GetComponent(typeof(AudioSource))).Play();
         }
     }
@@ -158,18 +156,17 @@ public class carcontrol : MonoBehaviour {
         // Remaining whole seconds; when it reaches zero the Timeout scene loads.
         var timer = ((int)(this._finalTime - Time.time));
         this._timeLabel.text = timer.ToString();
-        if (timer <= ((int)(0))) {
+        if (timer <= 0) {
             Application.LoadLevel("Timeout");
         }
     }
     
     public virtual void  OnTriggerEnter ( Collider collision ) {
         if (collision.gameObject.tag == "bullet") {
-            var script = ((GameParameters)(GameParameters)this.GetComponent(typeof(GameParameters)));
             // Increments both the global tally and this run's count; only the local count drives
             // the label.
-            GameParameters.BULLET_COLECTED = (uint)GameParameters.BULLET_COLECTED + 1;
-            this._bulletCount = (uint)this._bulletCount + 1;
+            GameParameters.BULLET_COLECTED = GameParameters.BULLET_COLECTED + 1;
+            this._bulletCount = this._bulletCount + 1;
             this.setBulletCount(((int)(this._bulletCount)));
             this._collectedBullets.Add(  collision.gameObject);
             // Deactivated rather than destroyed; the object is kept in _collectedBullets.
@@ -178,7 +175,7 @@ public class carcontrol : MonoBehaviour {
         if (collision.gameObject.tag == "star") {
             // The star's object name becomes the PlayerPrefs key, so it must match the sceneName +
             // "StarN" keys LevelItem reads.
-            PlayerPrefs.SetInt(  collision.gameObject.name, ((int)(1)));
+            PlayerPrefs.SetInt(  collision.gameObject.name, 1);
             collision.gameObject.SetActive(  false);
         }
     }
