@@ -45,13 +45,13 @@ public class CampaignManager : MonoBehaviour
 	/// </summary>
 	public virtual Rect ResizeGUI(Rect _rect)
 	{
-		float num = _rect.width / 800f;
-		float num2 = num * Screen.width;
-		float num3 = _rect.height / 600f;
-		float num4 = num3 * Screen.height;
+		float widthScale = _rect.width / 800f;
+		float width = widthScale * Screen.width;
+		float heightScale = _rect.height / 600f;
+		float height = heightScale * Screen.height;
 		float x = _rect.x / 800f * Screen.width;
 		float y = _rect.y / 600f * Screen.height;
-		return new Rect(x, y, num2, num4);
+		return new Rect(x, y, width, height);
 	}
 
 	public virtual void OnGUI()

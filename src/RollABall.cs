@@ -35,10 +35,10 @@ public class RollABall : MonoBehaviour
 
 	public virtual void LateUpdate()
 	{
-		Vector3 vector = transform.position - previousPosition;
+		Vector3 travel = transform.position - previousPosition;
 		// Travel (dx, dz) rolls about (dz, 0, -dx); one circumference of travel gives 360 degrees.
-		vector = new Vector3(vector.z, 0f, -vector.x);
-		transform.Rotate(vector / circ * 360f, Space.World);
+		travel = new Vector3(travel.z, 0f, -travel.x);
+		transform.Rotate(travel / circ * 360f, Space.World);
 		previousPosition = transform.position;
 	}
 
