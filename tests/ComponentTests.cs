@@ -1,4 +1,4 @@
-// The ad, camera and scenery jobs, each on objects set up as its scene would hold them.
+// The ad, camera and scenery scripts, each on objects set up as its scene would hold them.
 using System;
 using System.IO;
 using System.Reflection;

@@ -1,4 +1,4 @@
-// The jobs of the level select, a level and the results screen, run through the example's scenes.
+// The level select, a level and the results screen, run through the example's scenes.
 using System.Linq;
 using GoogleMobileAds.Common;
 using UnityEngine;
